@@ -62,6 +62,9 @@ public class Salvataggio_OnLine : MonoBehaviour {
 
 							pop.Play();
 
+							// Either branch sends the saved top entry "1".
+							punteggiodasalvare=PlayerPrefs.GetInt("1");
+
 							if (Social.localUser.authenticated){
 
 
@@ -83,9 +86,6 @@ public class Salvataggio_OnLine : MonoBehaviour {
 									
 									if (success){
 										
-										// After sign-in the score sent is the saved top entry "1",
-										// not the current value of punteggiodasalvare.
-										punteggiodasalvare=PlayerPrefs.GetInt("1");
 										insave=true;
 										Social.ReportScore((long) punteggiodasalvare, "LEADERBOARD_ID", (bool success2)=>{ 
 											

@@ -105,6 +105,18 @@ public class GiocoTests {
 	}
 
 	[Fact]
+	public void SalvaSignedInAlreadyReportsTheSavedBest () {
+		using Partita p = new Partita ("1=900\n");
+		GameOver (p, false);
+		p.Comando ("tap Salva");
+		p.Comando ("wait 1");
+		GameOver (p, false);
+		p.Comando ("tap Salva");
+		Assert.DoesNotContain ("signed in", p.uscita);
+		Assert.Contains ("leaderboard LEADERBOARD_ID: reported 900", p.uscita);
+	}
+
+	[Fact]
 	public void GiocaAfterGameOverStartsANewRoundFromZero () {
 		using Partita p = new Partita ();
 		Assert.NotEqual ("0", GameOver (p, true));
