@@ -20,9 +20,7 @@ static class Scenes {
 		// The music plays on awake.
 		new GameObject ("Theme").AddComponent<AudioSource> ().Play ();
 		Place ("Titolo", 0, 3.5f).AddComponent<Ondulazione> ();
-		gioca play = Button ("Gioca", 0, 1).AddComponent<gioca> ();
-		play.camera = cam;
-		play.pop = Sound (play);
+		Gioca (cam, 0, 1);
 		Button ("Punteggio", 0, -1.5f).AddComponent<topunteggio> ().camera = cam;
 		Button ("Credit", 0, -3.5f).AddComponent<tocredit> ().camera = cam;
 	}
@@ -67,9 +65,7 @@ static class Scenes {
 		entrata.pub = pub;
 		entrata.theme = Sound (entrata);
 		// Play and menu appear once the score is reported.
-		gioca play = Button ("Gioca", -4, -2.5f).AddComponent<gioca> ();
-		play.camera = cam;
-		play.pop = Sound (play);
+		gioca play = Gioca (cam, -4, -2.5f);
 		play.gameObject.SetActive (false);
 		tomenu menu = Button ("Menu", 4, -2.5f).AddComponent<tomenu> ();
 		menu.camera = cam;
@@ -117,6 +113,14 @@ static class Scenes {
 		GameObject go = Place (name, x, y);
 		go.AddComponent<SpriteRenderer> ().sprite = Sprite.Create (new Texture2D (300, 100) { name = "blank" }, new Rect (0, 0, 300, 100), new Vector2 (0.5f, 0.5f));
 		return go;
+	}
+
+	// The play button of the menu and of the game over screen.
+	static gioca Gioca (Camera cam, float x, float y) {
+		gioca play = Button ("Gioca", x, y).AddComponent<gioca> ();
+		play.camera = cam;
+		play.pop = Sound (play);
+		return play;
 	}
 
 	// The dishes and the balloon start on the first placeholder texture.
