@@ -7,6 +7,7 @@ public class Movimento1 : MonoBehaviour {
 
 	private bool lanciato;
 	int idmio;
+	Sprite creato;
 	int punteggio= 30;
 	float xmax;
 	// Use this for initialization
@@ -139,6 +140,7 @@ public class Movimento1 : MonoBehaviour {
 	/// id leaves the image unchanged but is still stored.
 	/// </summary>
 	void cambiaimag (int id){
+		Sprite vecchio = GetComponent<SpriteRenderer>().sprite;
 		switch(id) {
 		      case 1:
 			GetComponent<SpriteRenderer>().sprite= Sprite.Create (Resources.Load("1") as Texture2D, GetComponent<SpriteRenderer>().sprite.rect, new Vector2(0.5f,0.5f));		               break;
@@ -237,6 +239,11 @@ public class Movimento1 : MonoBehaviour {
 			GetComponent<SpriteRenderer>().sprite= Sprite.Create (Resources.Load("47") as Texture2D, GetComponent<SpriteRenderer>().sprite.rect, new Vector2(0.5f,0.5f));		               break;
 			
 		
+		}
+		// The sprite built here for the dish before is released once the new one is shown.
+		if (GetComponent<SpriteRenderer>().sprite != vecchio) {
+			if (vecchio == creato) Destroy (vecchio);
+			creato = GetComponent<SpriteRenderer>().sprite;
 		}
 		// The id is stored both here and in the first queue slot, which the scoring check and the
 		// shared queue rely on.

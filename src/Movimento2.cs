@@ -7,6 +7,7 @@ public class Movimento2 : MonoBehaviour {
 		public Camera camera;
 	private bool lanciato;
 	private int idmio,punteggio=30;
+	private Sprite creato;
 	private float xmax;
 	
 	void Start () {
@@ -140,6 +141,7 @@ public class Movimento2 : MonoBehaviour {
 	/// still stored in idmio and baloon.idpietanze[1].
 	/// </summary>
 	void cambiaimag(int id){
+		Sprite vecchio = GetComponent<SpriteRenderer>().sprite;
 		switch(id){
 			
 		// The new sprite reuses the previous sprite's rect, so every texture must be at least that
@@ -191,6 +193,11 @@ public class Movimento2 : MonoBehaviour {
 		case 45: GetComponent<SpriteRenderer>().sprite = Sprite.Create((Texture2D)Resources.Load ("45"),GetComponent<SpriteRenderer>().sprite.rect,new Vector2(0.5f,0.5f)); break;
 		case 46: GetComponent<SpriteRenderer>().sprite = Sprite.Create((Texture2D)Resources.Load ("46"),GetComponent<SpriteRenderer>().sprite.rect,new Vector2(0.5f,0.5f)); break;
 		case 47: GetComponent<SpriteRenderer>().sprite = Sprite.Create((Texture2D)Resources.Load ("47"),GetComponent<SpriteRenderer>().sprite.rect,new Vector2(0.5f,0.5f)); break;
+		}
+		// The sprite built here for the dish before is released once the new one is shown.
+		if (GetComponent<SpriteRenderer>().sprite != vecchio) {
+			if (vecchio == creato) Destroy (vecchio);
+			creato = GetComponent<SpriteRenderer>().sprite;
 		}
 		idmio=id;
 		// Writing back to idpietanze[1] keeps the shared list in step with the dish shown here.

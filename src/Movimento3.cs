@@ -8,6 +8,7 @@ public class Movimento3 : MonoBehaviour
 	public Camera camera;
 	bool lanciato;
 	int idmio;
+	Sprite creato;
 	float xmax;
 	int punteggio = 30;
 	void Start()
@@ -124,6 +125,7 @@ public class Movimento3 : MonoBehaviour
 	{
 		
 		
+		Sprite vecchio = GetComponent<SpriteRenderer>().sprite;
 		switch (id) {
 		case 1:
 			// Reusing the old sprite rect assumes every food texture is at least that large.
@@ -267,6 +269,11 @@ public class Movimento3 : MonoBehaviour
 		case 47:
 			GetComponent <SpriteRenderer> ().sprite = Sprite.Create ((Texture2D)Resources.Load ("47"), GetComponent <SpriteRenderer> ().sprite.rect, new Vector2 (0.5f, 0.5f));
 			break;
+		}
+		// The sprite built here for the dish before is released once the new one is shown.
+		if (GetComponent<SpriteRenderer>().sprite != vecchio) {
+			if (vecchio == creato) Destroy (vecchio);
+			creato = GetComponent<SpriteRenderer>().sprite;
 		}
 		// Both the local id and the shared slot are updated even when no case matched, so scoring
 		// compares against this id.

@@ -9,6 +9,7 @@ public class Movimento4 : MonoBehaviour {
 	public Camera camera;
 	private bool lanciato;
 	private int idmio;
+	private Sprite creato;
 	private float xmax;
 	private int punteggio=30;
 
@@ -122,6 +123,7 @@ public class Movimento4 : MonoBehaviour {
 	/// </summary>
 	void cambiaimag(int id)
 	{
+		Sprite vecchio = GetComponent<SpriteRenderer>().sprite;
 		switch (id) {
 		case 1:
 			this.GetComponent<SpriteRenderer> ().sprite = Sprite.Create ((Texture2D)Resources.Load ("1"), GetComponent<SpriteRenderer> ().sprite.rect, new Vector2 (0.5f, 0.5f));
@@ -266,6 +268,11 @@ public class Movimento4 : MonoBehaviour {
 			break;
 		default :
 			break;
+		}
+		// The sprite built here for the dish before is released once the new one is shown.
+		if (GetComponent<SpriteRenderer>().sprite != vecchio) {
+			if (vecchio == creato) Destroy (vecchio);
+			creato = GetComponent<SpriteRenderer>().sprite;
 		}
 		// The id is recorded even when no case matched, so idmio can differ from the picture
 		// shown.

@@ -19,6 +19,7 @@ public class Movimento5 : MonoBehaviour {
 	private bool lanciato;
 
 	private int idmio;
+	private Sprite creato;
 	private int punteggio=30;
 	
 	void Start () {
@@ -177,6 +178,7 @@ public class Movimento5 : MonoBehaviour {
 	/// </summary>
 	void cambiaimag(int id){
 
+		Sprite vecchio = GetComponent<SpriteRenderer>().sprite;
 		switch (id){
 			
 			case 1:	
@@ -425,6 +427,11 @@ public class Movimento5 : MonoBehaviour {
 				break;
 
 			}
+		// The sprite built here for the dish before is released once the new one is shown.
+		if (GetComponent<SpriteRenderer>().sprite != vecchio) {
+			if (vecchio == creato) Destroy (vecchio);
+			creato = GetComponent<SpriteRenderer>().sprite;
+		}
 					
 			
 			idmio = id;

@@ -32,6 +32,7 @@ public class baloon : MonoBehaviour {
 	public float max2 = 3f;
 	public float max3 = 2.5f;
 	public float max4 = 1f;
+	Sprite creato;
 
 	void Awake(){
 
@@ -210,6 +211,7 @@ public class baloon : MonoBehaviour {
 	/// idgenerale. A sprite must already be on the renderer, since its rect is read.
 	/// </summary>
 	void cambiaimag(int id){
+		Sprite vecchio = GetComponent<SpriteRenderer>().sprite;
 		switch(id){
 			case 1:
 			GetComponent <SpriteRenderer> ().sprite = Sprite.Create (Resources.Load("1") as Texture2D, GetComponent <SpriteRenderer> ().sprite.rect, new Vector2(0.5f, 0.5f));
@@ -352,6 +354,11 @@ public class baloon : MonoBehaviour {
 		case 47:
 			GetComponent <SpriteRenderer> ().sprite = Sprite.Create (Resources.Load("47") as Texture2D, GetComponent <SpriteRenderer> ().sprite.rect, new Vector2(0.5f, 0.5f));
 			break;
+		}
+		// The sprite built here for the dish before is released once the new one is shown.
+		if (GetComponent<SpriteRenderer>().sprite != vecchio) {
+			if (vecchio == creato) Destroy (vecchio);
+			creato = GetComponent<SpriteRenderer>().sprite;
 		}
 		idgenerale = id;
 	}
