@@ -33,7 +33,7 @@ public class Movimento4 : MonoBehaviour {
 			if(Input.GetTouch(0).phase==TouchPhase.Began){
 				// The Vector2 to Vector3 cast sets z to 0. Only the x and y of the result are
 				// used.
-				transformed=camera.ScreenToWorldPoint((Vector3)new Vector2(Input.GetTouch(0).position.x,Input.GetTouch(0).position.y));
+				transformed=camera.ScreenToWorldPoint(new Vector2(Input.GetTouch(0).position.x,Input.GetTouch(0).position.y));
 			}
 		}
 		if(Input.touchCount>0){

@@ -68,7 +68,7 @@ public class Salvataggio_OnLine : MonoBehaviour {
 							if (Social.localUser.authenticated){
 
 
-								Social.ReportScore((long) punteggiodasalvare, "LEADERBOARD_ID", (bool success2)=>{ 
+								Social.ReportScore(punteggiodasalvare, "LEADERBOARD_ID", (bool success2)=>{ 
 
 									if (success2){
 
@@ -87,7 +87,7 @@ public class Salvataggio_OnLine : MonoBehaviour {
 									if (success){
 										
 										insave=true;
-										Social.ReportScore((long) punteggiodasalvare, "LEADERBOARD_ID", (bool success2)=>{ 
+										Social.ReportScore(punteggiodasalvare, "LEADERBOARD_ID", (bool success2)=>{ 
 											
 											if (success2){
 
